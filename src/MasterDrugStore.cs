@@ -37,10 +37,9 @@ namespace Agent.DL
                 string SQL = "SELECT DRUGID, CODE, DNAME, STRENGTH, AUSTR, APNCODE FROM DRUG WHERE AUSTR = ? OR APNCODE = ?";
                 cmdInsert.CommandText = SQL;
                 cmdInsert.Parameters.Clear();
-                // A null AUSTR is sent as an empty string rather than DBNull, so the comparison
-                // still runs against a value.
-                cmdInsert.Parameters.AddWithValue("@austr", (object)Utility.Toolkit.Trim(script.AUSTR) ?? string.Empty);
-                cmdInsert.Parameters.AddWithValue("@apncode", (object)Utility.Toolkit.Trim(script.Barcode) ?? string.Empty);
+                // A missing value is sent as DBNull, which matches no row, so the other value alone decides.
+                cmdInsert.Parameters.AddWithValue("@austr", (object)Utility.Toolkit.Trim(script.AUSTR) ?? DBNull.Value);
+                cmdInsert.Parameters.AddWithValue("@apncode", (object)Utility.Toolkit.Trim(script.Barcode) ?? DBNull.Value);
                 OleDbDataReader reader = cmdInsert.ExecuteReader();
                 while (reader.Read())
                 {
