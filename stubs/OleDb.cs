@@ -6,7 +6,7 @@ namespace System.Data.OleDb
 
     public class OleDbCommand(string commandText, OleDbConnection connection) : SqliteCommand(commandText, connection)
     {
-        // OLE DB binds each ? by position, in the order the parameters were added: SQLite gets ?1, ?2, ...
+        // OLE DB binds each ? by position, in the order the parameters were added.
         public new string CommandText
         {
             set
