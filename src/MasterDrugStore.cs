@@ -40,7 +40,7 @@ namespace Agent.DL
                 // A missing value is sent as DBNull, which matches no row, so the other value alone decides.
                 cmdInsert.Parameters.AddWithValue("@austr", (object)Utility.Toolkit.Trim(script.AUSTR) ?? DBNull.Value);
                 cmdInsert.Parameters.AddWithValue("@apncode", (object)Utility.Toolkit.Trim(script.Barcode) ?? DBNull.Value);
-                OleDbDataReader reader = cmdInsert.ExecuteReader();
+                using OleDbDataReader reader = cmdInsert.ExecuteReader();
                 while (reader.Read())
                 {
                     // A new object is created only when a row exists, so no match leaves the

@@ -24,7 +24,7 @@ namespace System.Data.OleDb
         }
     }
 
-    public class OleDbDataReader(SqliteDataReader reader)
+    public class OleDbDataReader(SqliteDataReader reader) : IDisposable
     {
         public bool Read() => reader.Read();
         public bool IsDBNull(int i) => reader.IsDBNull(i);
