@@ -4,10 +4,8 @@ namespace Agent.DL
     public abstract class ObjectStore
     {
         protected OleDbCommand cmdInsert;
-        protected string dbfExportFolder;
         public ObjectStore(string connectionString, string dbfExportFolder)
         {
-            this.dbfExportFolder = dbfExportFolder;
             OleDbConnection connection = new OleDbConnection(connectionString);
             connection.Open();
             cmdInsert = new OleDbCommand(string.Empty, connection);
