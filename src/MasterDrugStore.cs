@@ -81,6 +81,7 @@ namespace Agent.DL
             catch (Exception ex)
             {
                 logger.Error(ex.Message);
+                masterDrug = null;
             }
             return masterDrug;
         }

@@ -13,7 +13,7 @@ public class MasterDrugStoreTests
         using SqliteConnection connection = new SqliteConnection(connectionString);
         connection.Open();
         new SqliteCommand("CREATE TABLE DRUG (DRUGID INTEGER, CODE TEXT, DNAME TEXT, STRENGTH TEXT, AUSTR TEXT, APNCODE TEXT);"
-            + "INSERT INTO DRUG VALUES (1, 'P', 'Panadol', '5', '', ''), (2, 'A', 'Amoxil', '2', '678', '930'), (3, 'V', 'Ventolin', NULL, '111', '931')",
+            + "INSERT INTO DRUG VALUES (1, 'P', 'Panadol', '5', '', ''), (2, 'A', 'Amoxil', '2', '678', '930'), (3, 'V', 'Ventolin', NULL, '111', '931'), (NULL, 'N', 'N', '', '4', '')",
             connection).ExecuteNonQuery();
         return new MasterDrugStore(connectionString, Path.GetTempPath());
     }
@@ -34,6 +34,7 @@ public class MasterDrugStoreTests
     {
         MasterDrugStore store = new MasterDrugStore("Data Source=" + Path.GetTempFileName(), Path.GetTempPath());
         Assert.Null(store.FindDrug(new Script { AUSTR = "678" }));
+        Assert.Null(Open().FindDrug(new Script { AUSTR = "4" }));
     }
 
     [Fact]
