@@ -74,7 +74,6 @@ namespace Agent.DL
                     break;
                 }
                 reader.Close();
-                reader.Dispose();
                 cmdInsert.Parameters.Clear();
 
             }
